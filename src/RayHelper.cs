@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public static class RayHelper
+{
+    public static GameObject StartRay(Camera cam)
+    {
+        // A zero-direction ray only tests the point under the pointer and returns the collider
+        // found there.
+        Vector2 mousePos2D = cam.ScreenToWorldPoint(Input.mousePosition);
+        Ray2D ray2D = new Ray2D(mousePos2D, Vector2.zero);
+
+        RaycastHit2D lastInput = Physics2D.Raycast(ray2D.origin, ray2D.direction);
+
+        if (lastInput.collider == null)
+        {
+            return null;
+        }
+        return lastInput.transform.gameObject;
+
+    }
+}
