@@ -74,7 +74,7 @@ public class CloseUpDoor : MonoBehaviour
         {
             Singleton<CloseUpSceneMgr>.Instance.closeUpDoorUnlock = true;
 			// The door's lock state mirrors the unlock flag, so it becomes unlocked here.
-			Singleton<CloseUpSceneMgr>.Instance.doorCloseUp.islock =!Singleton<CloseUpSceneMgr>.Instance.closeUpDoorUnlock;
+			Singleton<CloseUpSceneMgr>.Instance.doorCloseUp.isLock =!Singleton<CloseUpSceneMgr>.Instance.closeUpDoorUnlock;
             dialAnimator.SetTrigger("FadeOut");
             OpenDoorAnim();
             // Saves right after unlocking so the open door survives a restart.

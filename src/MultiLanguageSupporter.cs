@@ -16,9 +16,9 @@ public class MultiLanguageSupporter : Singleton<MultiLanguageSupporter> {
     {
         // Kept across scenes so the loaded language table and country stay in one instance.
         DontDestroyOnLoad(this.gameObject);
-        path = "/Users/devuser/Library/Mobile Documents/com~apple~TextEdit/Documents/Language.txt";
-        // The text is read from a fixed local file path, and ReadAllText throws if that file is
-        // missing.
+        path = Path.Combine(Application.streamingAssetsPath, "Language.txt");
+        // The text is read from Language.txt in the streaming assets folder, and ReadAllText throws
+        // if that file is missing.
         text = File.ReadAllText(path);
         jsonObj = JSONObject.Parse(text);
         // The saved country name must match a Country enum member, otherwise Parse throws. The

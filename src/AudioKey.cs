@@ -1,0 +1,8 @@
+namespace Sound
+{
+    public enum AudioKey
+    {
+        Foot_Grass,
+        Foot_Ground
+    }
+}

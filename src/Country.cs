@@ -1,0 +1,5 @@
+public enum Country
+{
+    KOR,
+    ENG
+}

@@ -1,0 +1,4 @@
+public enum MapName
+{
+    ClassRoom_1_3
+}
