@@ -102,14 +102,17 @@ public static class Program
             return;
         }
         float step = 5f * Engine.FrameTime;
-        while ((to - player.transform.position).magnitude > step)
+        while (player.transform.position != to)
         {
             Vector3 way = to - player.transform.position;
-            way.Normalize();
-            Engine.Place(player.transform, player.transform.position + way * step);
+            if (way.magnitude > step)
+            {
+                way.Normalize();
+                way = way * step;
+            }
+            Engine.Place(player.transform, player.transform.position + way);
             Engine.Frame();
         }
-        Engine.Place(player.transform, to);
         Engine.Frame();
         Engine.Frame();
         Console.WriteLine("Player: at " + to);
