@@ -49,13 +49,7 @@ namespace UnityEngine
         public bool mute
         {
             get => muted;
-            set
-            {
-                if (muted == value)
-                    return;
-                muted = value;
-                Engine.Show(name, "mute " + Engine.Format(value));
-            }
+            set => Engine.Change(ref muted, value, name, "mute " + Engine.Format(value));
         }
 
         public void Play()
@@ -81,13 +75,7 @@ namespace UnityEngine
         public Sprite sprite
         {
             get => shown;
-            set
-            {
-                if (shown == value)
-                    return;
-                shown = value;
-                Engine.Show(name, "sprite " + (value == null ? "none" : value.name));
-            }
+            set => Engine.Change(ref shown, value, name, "sprite " + (value == null ? "none" : value.name));
         }
     }
 }

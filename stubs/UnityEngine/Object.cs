@@ -138,13 +138,7 @@ namespace UnityEngine
         public Vector3 position
         {
             get => place;
-            set
-            {
-                if (place == value)
-                    return;
-                place = value;
-                Engine.Show(name, "position " + value);
-            }
+            set => Engine.Change(ref place, value, name, "position " + value);
         }
 
         public Quaternion rotation

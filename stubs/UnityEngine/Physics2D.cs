@@ -11,13 +11,7 @@ namespace UnityEngine
         public bool isTrigger
         {
             get => trigger;
-            set
-            {
-                if (trigger == value)
-                    return;
-                trigger = value;
-                Engine.Show(name, "isTrigger " + Engine.Format(value));
-            }
+            set => Engine.Change(ref trigger, value, name, "isTrigger " + Engine.Format(value));
         }
     }
 

@@ -46,13 +46,7 @@ namespace UnityEngine.UI
         public bool interactable
         {
             get => isInteractable;
-            set
-            {
-                if (isInteractable == value)
-                    return;
-                isInteractable = value;
-                Engine.Show(name, "interactable " + Engine.Format(value));
-            }
+            set => Engine.Change(ref isInteractable, value, name, "interactable " + Engine.Format(value));
         }
     }
 
@@ -68,13 +62,7 @@ namespace UnityEngine.UI
         public string text
         {
             get => shown;
-            set
-            {
-                if (shown == value)
-                    return;
-                shown = value;
-                Engine.Show(name, "text \"" + value + "\"");
-            }
+            set => Engine.Change(ref shown, value, name, "text \"" + value + "\"");
         }
     }
 
@@ -87,25 +75,13 @@ namespace UnityEngine.UI
         public Sprite sprite
         {
             get => shown;
-            set
-            {
-                if (shown == value)
-                    return;
-                shown = value;
-                Engine.Show(name, "sprite " + (value == null ? "none" : value.name));
-            }
+            set => Engine.Change(ref shown, value, name, "sprite " + (value == null ? "none" : value.name));
         }
 
         public Color color
         {
             get => tint;
-            set
-            {
-                if (tint.ToString() == value.ToString())
-                    return;
-                tint = value;
-                Engine.Show(name, "color " + value);
-            }
+            set => Engine.Change(ref tint, value, name, "color " + value);
         }
     }
 
@@ -117,13 +93,7 @@ namespace UnityEngine.UI
         public string text
         {
             get => shown;
-            set
-            {
-                if (shown == value)
-                    return;
-                shown = value;
-                Engine.Show(name, "text \"" + value + "\"");
-            }
+            set => Engine.Change(ref shown, value, name, "text \"" + value + "\"");
         }
 
         public void ActivateInputField() => Engine.Show(name, "ready to type");
