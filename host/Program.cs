@@ -58,7 +58,10 @@ public static class Program
                 break;
             case "touch":
             case "leave":
-                Engine.Collide(Engine.Find("Player") ?? target, target, command == "touch");
+                if (Engine.Find("Player") == null)
+                    Console.WriteLine("Error: no player here");
+                else
+                    Engine.Collide(Engine.Find("Player"), target, command == "touch");
                 break;
             default:
                 Console.WriteLine("Error: unknown command '" + line.Trim() + "' (click, use, type, touch, leave, move, wait)");
