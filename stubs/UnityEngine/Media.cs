@@ -39,7 +39,8 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public const float ClipLength = 1f;
+        // A blank placeholder sound lasts one second.
+        const float ClipLength = 1f;
         public AudioClip clip;
         bool muted;
         float playedAt = float.MinValue;
