@@ -15,28 +15,9 @@ namespace Boomlagoon.JSON
             this.element = element;
         }
 
-        // Null for empty text, text that is not JSON, or JSON that is not an object.
         public static JSONObject Parse(string text)
         {
-            if (string.IsNullOrEmpty(text))
-            {
-                return null;
-            }
-            try
-            {
-                using (JsonDocument doc = JsonDocument.Parse(text))
-                {
-                    if (doc.RootElement.ValueKind != JsonValueKind.Object)
-                    {
-                        return null;
-                    }
-                    return new JSONObject(doc.RootElement.Clone());
-                }
-            }
-            catch (JsonException)
-            {
-                return null;
-            }
+            return new JSONObject(JsonDocument.Parse(text).RootElement);
         }
 
         public bool ContainsKey(string key)
@@ -44,26 +25,14 @@ namespace Boomlagoon.JSON
             return element.TryGetProperty(key, out _);
         }
 
-        // Null when the key is missing or its value is not an array.
         public JSONArray GetArray(string key)
         {
-            JsonElement value;
-            if (element.TryGetProperty(key, out value) && value.ValueKind == JsonValueKind.Array)
-            {
-                return new JSONArray(value);
-            }
-            return null;
+            return new JSONArray(element.GetProperty(key));
         }
 
-        // Null when the key is missing or its value is not a string.
         public string GetString(string key)
         {
-            JsonElement value;
-            if (element.TryGetProperty(key, out value) && value.ValueKind == JsonValueKind.String)
-            {
-                return value.GetString();
-            }
-            return null;
+            return element.GetProperty(key).GetString();
         }
     }
 

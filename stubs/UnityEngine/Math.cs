@@ -60,8 +60,6 @@ namespace UnityEngine
         }
 
         public static Vector2 zero => new Vector2(0, 0);
-
-        public override string ToString() => ((Vector3)this).ToString();
     }
 
     public struct Quaternion
