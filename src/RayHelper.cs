@@ -9,13 +9,13 @@ public static class RayHelper
         Vector2 mousePos2D = cam.ScreenToWorldPoint(Input.mousePosition);
         Ray2D ray2D = new Ray2D(mousePos2D, Vector2.zero);
 
-        RaycastHit2D lastInput = Physics2D.Raycast(ray2D.origin, ray2D.direction);
+        RaycastHit2D hit = Physics2D.Raycast(ray2D.origin, ray2D.direction);
 
-        if (lastInput.collider == null)
+        if (hit.collider == null)
         {
             return null;
         }
-        return lastInput.transform.gameObject;
+        return hit.transform.gameObject;
 
     }
 }
