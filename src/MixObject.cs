@@ -7,7 +7,7 @@ public class MixObjectMgr : Singleton<MixObjectMgr>
     public List<Mix> mixItemList;
 
     //조합식을 리스트 검색 후 플레이어 아이템이 포함되어 있으면 결과 아이템 반환
-    public GameObj MixItem(out Mix mixItem, out bool flag)
+    public GameObj MixItem(out Mix mixItem, out bool isMixed)
     {
         List<GameObj> playerBelongings = Singleton<Player>.Instance.bag.Belongings;
         foreach (var mixItemData in mixItemList)
@@ -28,13 +28,13 @@ public class MixObjectMgr : Singleton<MixObjectMgr>
                     // on to a changed collection.
                     mixItemList.Remove(mixItemData);
                     mixItem = mixItemData;
-                    flag = true;
+                    isMixed = true;
                     return mixItemData.GetResultItem();
                 }
             }
         }
 
-        flag = false;
+        isMixed = false;
         mixItem = null;
         return null;
     }

@@ -23,8 +23,8 @@ public class UIMgr : Singleton<UIMgr>
 
     public void MixButtonClick()
     {
-        GameObj result = Singleton<MixObjectMgr>.Instance.MixItem(out Mix mix, out bool flag);
-        if (flag)
+        GameObj result = Singleton<MixObjectMgr>.Instance.MixItem(out Mix mix, out bool isMixed);
+        if (isMixed)
             Singleton<Player>.Instance.bag.AddItem(result, true);
     }
 }
