@@ -38,7 +38,7 @@ public static class PlayerPrefsExtension
         else
             intValue = PlayerPrefs.GetInt(key, 0);
 
-        return intValue == 1 ? true : false;
+        return intValue == 1;
     }
 
     public static void SetVector3(string key, Vector3 v3)
