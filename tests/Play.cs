@@ -43,7 +43,7 @@ public static class Play
 
     public static CloseUpSceneMgr Flags => Singleton<CloseUpSceneMgr>.Instance;
 
-    /// <summary>Puts an item into the bag, as finding it in another job would.</summary>
+    /// <summary>Puts an item into the bag, as finding it elsewhere in the game would.</summary>
     public static void Give(params string[] items)
     {
         foreach (string item in items)
